@@ -85,7 +85,10 @@ public class Game
         }
         foreach (var obj in GameObject.all)
         {
-            obj.transform.position += (obj.GetComponent<Rigidbody>()?.velocity ?? default) * Time.deltaTime;
+            if (obj.GetComponent<Rigidbody>() is Rigidbody body)
+            {
+                obj.transform.position += body.velocity * Time.deltaTime;
+            }
         }
         var colliders = GameObject.all.SelectMany(obj => obj.components.OfType<Collider>()).ToList();
         foreach (var a in colliders)
