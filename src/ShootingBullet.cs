@@ -23,7 +23,7 @@ public class ShootingBullet : MonoBehaviour
             tempBullet = Instantiate(go, transform.position, Quaternion.identity);
             // Force scales with speed, and the prefab must have a Rigidbody.
             tempBullet.GetComponent<Rigidbody>().AddForce(transform.forward * speed);
-            tempBullet.transform.rotation = Quaternion.EulerAngles(new Vector3(180, 0, 0));
+            tempBullet.transform.rotation = Quaternion.Euler(new Vector3(180, 0, 0));
             // Bullets are removed after 10 seconds so missed shots do not pile up.
             Destroy(tempBullet, 10);
         }

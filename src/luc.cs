@@ -21,9 +21,9 @@ public class luc : MonoBehaviour
         if(lucka.intensity < maxintensity)
         {
             // Intensity follows total game time, e.g. 3 seconds gives 1.5.
-            lucka.intensity = Time.time * 0.5f; 
+            lucka.intensity = System.MathF.Min(Time.time * 0.5f, maxintensity);
         }
-        else if (lucka.intensity == maxintensity)
+        else if (lucka.intensity >= maxintensity)
         {
             // This loop finishes within one physics step, so the drop to the minimum is not
             // animated.

@@ -74,6 +74,7 @@ public class GameTests
         Run("shoot");
         var bullet = Find("Bullet(Clone)");
         Assert.Equal(10, bullet.GetComponent<Rigidbody>().velocity.z, 4);
+        Assert.Equal(180, bullet.transform.rotation.eulerAngles.x);
         Run("wait 498");
         Assert.Contains(bullet, all);
         Run("wait 1");
@@ -114,7 +115,7 @@ public class GameTests
         var light = Find("Light").GetComponent<Light>();
         var script = light.GetComponent<luc>();
         Assert.Equal((Time.time - Time.deltaTime) * 0.5, light.intensity, 4);
-        light.intensity = script.maxintensity;
+        light.intensity = 2.51f;
         Run("wait 1");
         Assert.True(light.intensity <= script.minintensity);
     }

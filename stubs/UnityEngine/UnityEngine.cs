@@ -112,7 +112,7 @@ namespace UnityEngine
         public static readonly Quaternion identity;
         public Vector3 eulerAngles;
 
-        public static Quaternion EulerAngles(Vector3 euler) => new Quaternion { eulerAngles = euler };
+        public static Quaternion Euler(Vector3 euler) => new Quaternion { eulerAngles = euler };
     }
 
     public class Rigidbody : Component
