@@ -27,7 +27,7 @@ public class EnemySpawn : MonoBehaviour
         if (currentTime-- < 0)
         {
             currentTime = spawnTime;
-            GameObject tempEnemy = Instantiate(Capsule, spawnPoint.position, Quaternion.identity) as GameObject;
+            Instantiate(Capsule, spawnPoint.position, Quaternion.identity);
         }
     }
 }
