@@ -23,9 +23,9 @@ public class follow : MonoBehaviour
         transform.LookAt(target.transform);
     }
 
-    void OnTriggerEnter(Collider cal)
+    void OnTriggerEnter(Collider other)
     {
-        if (cal.tag == "Player")
+        if (other.tag == "Player")
         {
             // Unlocks and shows the cursor so the next screen's buttons can be clicked.
             Cursor.lockState = CursorLockMode.None;
@@ -34,7 +34,7 @@ public class follow : MonoBehaviour
             SceneManager.LoadScene(3);
         }
 
-        if (cal.tag == "Bullet")
+        if (other.tag == "Bullet")
         {
             Debug.Log("Ghost Killed");
             Destroy(gameObject);
